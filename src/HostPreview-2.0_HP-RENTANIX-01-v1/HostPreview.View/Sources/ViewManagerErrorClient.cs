@@ -1,0 +1,66 @@
+using System;
+using System.ComponentModel;
+using System.Windows;
+using HostPreview.AppServices;
+using HostPreview.AppServices.Log;
+using HostPreview.AppServices.VersionHelper;
+using HostPreview.Common.Services.Interfaces;
+using HostPreview.ViewModel;
+
+namespace HostPreview.View.Sources
+{
+    /// <summary>
+    /// Manages the views of the application's client
+    /// </summary>
+    public class ViewManagerErrorClient : ViewManager
+    {
+        private readonly VersionStatesEnum m_errorType;
+        private Window m_mainDashboardWindow;
+
+        public ViewManagerErrorClient(VersionStatesEnum errorType)
+        {
+            m_errorType = errorType;
+        }
+
+        public override Window MainDashboardWindow
+        {
+            get { return m_mainDashboardWindow; }
+        }
+
+        /// <summary>
+        /// Initializes the components of the application
+        /// </summary>
+        public override void InitializeComponents()
+        {
+            LoadApplicationResources();
+            m_mainDashboardWindow = new VersionError();
+            MainWindowVm = new MainErrorVM(m_errorType);
+            OpenMainWindow();
+        }
+
+        protected void OpenMainWindow()
+        {
+            MainDashboardWindow.DataContext = MainWindowVm as MainErrorVM;
+            MainWindowVm.RequestClose += MainDashboardWindowClosingEventHandler;
+            MainDashboardWindow.Closing += MainDashboardWindowClosingEventHandler;
+            MainDashboardWindow.Show();
+        }
+
+        private void MainDashboardWindowClosingEventHandler(object sender, CancelEventArgs e)
+        {
+            bool isMainWindow = sender is MainErrorVM;
+            int exitResult = 1;
+            bool printPressed = false;
+            if (isMainWindow)
+            {
+                printPressed = ((MainErrorVM)sender).IsCancelPressed;
+                exitResult = printPressed ? 1 : 2;
+            }
+            ServiceLocator.Get<INamedPipesService<object>>().Stop(printPressed);
+            ServiceLocator.Get<ILoggerService>().
+                    Info("Sending exit code to the driver: " + (exitResult == 1 ? "Cancel" : "Print"));
+
+            Environment.Exit(exitResult);
+        }
+    }
+}
