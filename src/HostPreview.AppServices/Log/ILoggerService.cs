@@ -1,0 +1,13 @@
+namespace HostPreview.AppServices.Log
+{
+    /// <summary>
+    /// Writes the application's log
+    /// </summary>
+    public interface ILoggerService
+    {
+        /// <summary>
+        /// Logs an information message
+        /// </summary>
+        void Info(string message);
+    }
+}
