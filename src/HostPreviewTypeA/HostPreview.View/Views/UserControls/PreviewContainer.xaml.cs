@@ -5,6 +5,7 @@ using HostPreview.ViewModel.Interfaces;
 using System;
 using System.Windows;
 using System.Windows.Controls;
+using System.Windows.Input;
 using System.Windows.Media.Imaging;
 namespace HostPreview.View.UserControls
 {
@@ -21,6 +22,21 @@ namespace HostPreview.View.UserControls
         public void ShowPreview(string imagePath)
         {
             PreviewControl.ImageSource = new BitmapImage(new Uri(imagePath));
+        }
+
+        private void PanImage_MouseLeftButtonUp(object sender, MouseButtonEventArgs e)
+        {
+            PreviewControl.IsPanEnabled = !PreviewControl.IsPanEnabled;
+        }
+
+        private void PlusImage_MouseLeftButtonUp(object sender, MouseButtonEventArgs e)
+        {
+            PreviewControl.ZoomIn();
+        }
+
+        private void MinusImage_MouseLeftButtonUp(object sender, MouseButtonEventArgs e)
+        {
+            PreviewControl.ZoomOut();
         }
     }
 }
