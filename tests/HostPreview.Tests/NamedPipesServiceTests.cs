@@ -9,6 +9,8 @@ namespace HostPreview.Tests
 {
     public class NamedPipesServiceTests
     {
+        private static readonly TimeSpan s_timeout = TimeSpan.FromSeconds(10);
+
         [Fact]
         public async Task SpeaksTheDriversProtocol()
         {
@@ -25,14 +27,14 @@ namespace HostPreview.Tests
                 var writer = new StreamWriter(server) { AutoFlush = true };
 
                 service.SendMessage(101, "Ready");
-                Assert.Equal("101|Ready", await reader.ReadLineAsync());
+                Assert.Equal("101|Ready", await reader.ReadLineAsync().WaitAsync(s_timeout));
 
                 await writer.WriteLineAsync("102|C:\\jobs\\job.xml");
-                Assert.Equal(Tuple.Create(102, (object)"C:\\jobs\\job.xml"), await received.Task.WaitAsync(TimeSpan.FromSeconds(10)));
+                Assert.Equal(Tuple.Create(102, (object)"C:\\jobs\\job.xml"), await received.Task.WaitAsync(s_timeout));
 
                 service.Stop(true);
-                Assert.Equal("103|True", await reader.ReadLineAsync());
-                Assert.Null(await reader.ReadLineAsync());
+                Assert.Equal("103|True", await reader.ReadLineAsync().WaitAsync(s_timeout));
+                Assert.Null(await reader.ReadLineAsync().WaitAsync(s_timeout));
             }
         }
     }
