@@ -25,8 +25,6 @@ namespace HostPreview.ViewModel
 
         private PreviewJob m_job;
 
-        private bool m_isLoading = true;
-
         #endregion
 
         public MainHostPreviewVM(IPreviewContainer previewContainer)
@@ -52,12 +50,7 @@ namespace HostPreview.ViewModel
         /// </summary>
         public bool IsLoading
         {
-            get { return m_isLoading; }
-            private set
-            {
-                m_isLoading = value;
-                OnPropertyChanged("IsLoading");
-            }
+            get { return m_job == null; }
         }
 
         /// <summary>
@@ -70,6 +63,7 @@ namespace HostPreview.ViewModel
             {
                 m_job = value;
                 OnPropertyChanged("Job");
+                OnPropertyChanged("IsLoading");
             }
         }
 
@@ -105,7 +99,6 @@ namespace HostPreview.ViewModel
         {
             m_jobFilePath = (string)jobFilePath;
             Job = PreviewJob.Load(m_jobFilePath);
-            IsLoading = false;
             m_previewContainer.ShowPreview(Path.GetFullPath(Path.Combine(Path.GetDirectoryName(m_jobFilePath), Job.PreviewImage)));
         }
 
