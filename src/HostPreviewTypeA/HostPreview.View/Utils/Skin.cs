@@ -17,6 +17,7 @@ namespace HostPreview.View.Utils
             {
                 throw new ArgumentNullException("assemblyFilePath");
             }
+            // Discovery hands in a plain path (C:\dir\x.skin.cfg), never well formed; a well-formed Uri's ToString() is no path to read
             if (assemblyFilePath.IsWellFormedOriginalString())
             {
                 throw new ArgumentException("assemblyFilePath references a malformed Uri");

@@ -90,6 +90,7 @@ namespace HostPreview.View.Utils
             {
                 throw new ArgumentNullException("skinsPath");
             }
+            // The constructor hands in the CodeBase folder (file:\C:\dir), never well formed; its AbsolutePath is the folder
             if (skinsPath.IsWellFormedOriginalString())
             {
                 throw new ArgumentException("skinsPath references a malformed Uri");
@@ -164,6 +165,7 @@ namespace HostPreview.View.Utils
             string[] detectedSkins = Directory.GetFiles(skinsPath, "*.skin.cfg");
             foreach (string skinConfigFilePath in detectedSkins)
             {
+                // A relative Uri keeps a drive path (C:\dir\x.skin.cfg) as it is
                 var skin = new Skin(new Uri(skinConfigFilePath, UriKind.Relative));
                 string skinKey = CompoundSkinIdentifier(skin);
                 if (!IsTheSkinAddedPreviously(skinKey))
