@@ -11,25 +11,25 @@ namespace HostPreview.View.Utils
     {
         private readonly string m_currentDirectory;
 
-        public Skin(Uri assemblyFilePath)
+        public Skin(Uri configFilePath)
         {
-            if (assemblyFilePath == null)
+            if (configFilePath == null)
             {
-                throw new ArgumentNullException("assemblyFilePath");
+                throw new ArgumentNullException("configFilePath");
             }
             // Discovery hands in a plain path (C:\dir\x.skin.cfg), never well formed; a well-formed Uri's ToString() is no path to read
-            if (assemblyFilePath.IsWellFormedOriginalString())
+            if (configFilePath.IsWellFormedOriginalString())
             {
-                throw new ArgumentException("assemblyFilePath references a malformed Uri");
+                throw new ArgumentException("configFilePath references a malformed Uri");
             }
-            m_currentDirectory = Path.GetDirectoryName(assemblyFilePath.ToString());
-            ReadSkinConfigFile(assemblyFilePath.ToString());
+            m_currentDirectory = Path.GetDirectoryName(configFilePath.ToString());
+            ReadSkinConfigFile(configFilePath.ToString());
         }
 
-        private Skin(string assemblyFilePath)
+        private Skin(string configFilePath)
         {
-            m_currentDirectory = Path.GetDirectoryName(assemblyFilePath);
-            ReadSkinConfigFile(assemblyFilePath);
+            m_currentDirectory = Path.GetDirectoryName(configFilePath);
+            ReadSkinConfigFile(configFilePath);
         }
 
         public string AssemblyFileName { get; set; }
@@ -65,7 +65,7 @@ namespace HostPreview.View.Utils
             }
         }
 
-        private void ParseSkingConfig(SkinConfig skinConfig)
+        private void ParseSkinConfig(SkinConfig skinConfig)
         {
             AssemblyFileName = skinConfig.AssemblyFileName;
             Description = skinConfig.Description;
@@ -85,13 +85,13 @@ namespace HostPreview.View.Utils
             }
         }
 
-        private void ReadSkinConfigFile(string assemblyFilePath)
+        private void ReadSkinConfigFile(string configFilePath)
         {
             var xmlSerializer = new XmlSerializer(typeof(SkinConfig));
-            using (var fileReader = new StreamReader(assemblyFilePath))
+            using (var fileReader = new StreamReader(configFilePath))
             {
                 var skinConfig = (SkinConfig)xmlSerializer.Deserialize(fileReader);
-                ParseSkingConfig(skinConfig);
+                ParseSkinConfig(skinConfig);
             }
         }
     }
