@@ -40,7 +40,7 @@ namespace HostPreview.View.Sources
 
         protected void OpenMainWindow()
         {
-            MainDashboardWindow.DataContext = MainWindowVm as MainErrorVM;
+            MainDashboardWindow.DataContext = MainWindowVm;
             MainWindowVm.RequestClose += MainDashboardWindowClosingEventHandler;
             MainDashboardWindow.Closing += MainDashboardWindowClosingEventHandler;
             MainDashboardWindow.Show();
@@ -48,15 +48,15 @@ namespace HostPreview.View.Sources
 
         private void MainDashboardWindowClosingEventHandler(object sender, CancelEventArgs e)
         {
-            bool isMainWindow = sender is MainErrorVM;
+            bool isViewModelRequest = sender is MainErrorVM;
             int exitResult = 1;
-            bool printPressed = false;
-            if (isMainWindow)
+            bool cancelPressed = false;
+            if (isViewModelRequest)
             {
-                printPressed = ((MainErrorVM)sender).IsCancelPressed;
-                exitResult = printPressed ? 1 : 2;
+                cancelPressed = ((MainErrorVM)sender).IsCancelPressed;
+                exitResult = cancelPressed ? 1 : 2;
             }
-            ServiceLocator.Get<INamedPipesService<object>>().Stop(printPressed);
+            ServiceLocator.Get<INamedPipesService<object>>().Stop(cancelPressed);
             ServiceLocator.Get<ILoggerService>().
                     Info("Sending exit code to the driver: " + (exitResult == 1 ? "Cancel" : "Print"));
 

@@ -33,7 +33,7 @@ namespace HostPreview.View.Sources
 
         protected void OpenMainWindow()
         {
-            MainDashboardWindow.DataContext = MainWindowVm as MainHostPreviewVM;
+            MainDashboardWindow.DataContext = MainWindowVm;
             MainWindowVm.RequestClose += MainDashboardWindowClosingEventHandler;
             MainDashboardWindow.Closing += MainDashboardWindowClosingEventHandler;
             MainDashboardWindow.Show();
@@ -41,15 +41,15 @@ namespace HostPreview.View.Sources
 
         private void MainDashboardWindowClosingEventHandler(object sender, CancelEventArgs e)
         {
-            bool isMainWindow = sender is MainHostPreviewVM;
+            bool isViewModelRequest = sender is MainHostPreviewVM;
             int exitResult = 1;
-            bool printPressed = false;
-            if (isMainWindow)
+            bool cancelPressed = false;
+            if (isViewModelRequest)
             {
-                printPressed = ((MainHostPreviewVM)sender).IsCancelPressed;
-                exitResult = printPressed ? 1 : 0;
+                cancelPressed = ((MainHostPreviewVM)sender).IsCancelPressed;
+                exitResult = cancelPressed ? 1 : 0;
             }
-            ServiceLocator.Get<INamedPipesService<object>>().Stop(printPressed);
+            ServiceLocator.Get<INamedPipesService<object>>().Stop(cancelPressed);
             ServiceLocator.Get<ILoggerService>().
                     Info("Sending exit code to the driver: " + (exitResult == 1 ? "Cancel" : "Print"));
 
