@@ -20,7 +20,7 @@ namespace HostPreview.View
 
         private void MainWindow_Loaded(object sender, RoutedEventArgs e)
         {
-             ServiceLocator.Get<INamedPipesService<object>>().SendMessage(101, (object)"Ready");
+            ServiceLocator.Get<INamedPipesService<object>>().SendMessage(101, "Ready");
         }
     }
 }
