@@ -4,7 +4,6 @@ using System.Collections.ObjectModel;
 using System.IO;
 using System.Linq;
 using System.Reflection;
-using System.Text;
 using System.Windows;
 
 namespace HostPreview.View.Utils
@@ -156,8 +155,7 @@ namespace HostPreview.View.Utils
 
         private static string CompoundSkinIdentifier(ISkin skin)
         {
-            var buffer = new StringBuilder(skin.Name + SkinIdSeparator + skin.VersionNumber);
-            return buffer.ToString();
+            return skin.Name + SkinIdSeparator + skin.VersionNumber;
         }
 
         private void Discovery(string skinsPath)
