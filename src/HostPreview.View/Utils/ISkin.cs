@@ -9,7 +9,7 @@ namespace HostPreview.View.Utils
     /// * Loads the Skin's Resources
     /// </summary>
     /// <remarks>
-    /// FXCop Rule CA1410 means to make these properties static. Not recommended to use static members.
+    /// FXCop Rule CA1822 means to make these properties static. Not recommended to use static members.
     /// </remarks>
     [System.Diagnostics.CodeAnalysis.SuppressMessage("Microsoft.Performance", "CA1822:MarkMembersAsStatic", Justification = "Static Members not recommended to use")]
     public interface ISkin
